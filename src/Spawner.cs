@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Spawner : MonoBehaviour {
+
+    public Transform[] spawnLocations;
+    public GameObject[] spawnPrefabs;
+    public GameObject[] spawnClonePrefabs;
+    public int id_car;
+    public int id_location;
+    
+
+    // Use this for initialization
+    void Start () {
+        // A saved "CarID" takes priority. CarSelect.CarIndex is used only when no key exists.
+        id_car = PlayerPrefs.GetInt("CarID",CarSelect.CarIndex);
+        SpawnOjects(id_car);
+        
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	        
+	}
+
+    void SpawnOjects(int id)
+    {
+            // id indexes both prefab arrays, so each needs at least id+1 entries. The spawn uses
+            // zero rotation.
+            spawnClonePrefabs[id] = Instantiate(spawnPrefabs[id], spawnLocations[id_location].transform.position, Quaternion.Euler(0, 0, 0)) as GameObject;
+
+    }
+}
