@@ -11,8 +11,8 @@ public class Spawner : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // A saved "CarID" takes priority. CarSelect.CarIndex is used only when no key exists.
-        id_car = PlayerPrefs.GetInt("CarID",CarSelect.CarIndex);
+        // A saved "CarID" takes priority. MenuScript.CarIndex is used only when no key exists.
+        id_car = PlayerPrefs.GetInt("CarID",MenuScript.CarIndex);
         SpawnOjects(id_car);
         
 	}
