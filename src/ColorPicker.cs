@@ -6,8 +6,8 @@ public class ColorPicker : MonoBehaviour {
 
     public void SetColor(int id)
     {
-        // Uses the same key as ColorLoader, so its CarID must match the saved "CarID".
-        PlayerPrefs.SetInt("CarColor" + PlayerPrefs.GetInt("CarID").ToString(), id);
+        // Saved under the key of the car on show, which that car's ColorLoader reads through its CarID.
+        PlayerPrefs.SetInt("CarColor" + MenuScript.CarIndex.ToString(), id);
         GameObject.FindGameObjectWithTag("Player").GetComponentInChildren<ColorLoader>().mat.color = Colors[id];
     }
 }

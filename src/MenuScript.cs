@@ -171,8 +171,8 @@ public class MenuScript : MonoBehaviour
             audioToggle.isOn = true;
         }
         
-        // Saved quality is only applied once "start_game" equals 1. The stored value is passed
-        // here unchanged, while SelectQualityGame subtracts 1 before applying it.
+        // Saved quality is only applied once "start_game" equals 1. The stored value is the level
+        // itself, as InGame and SelectQualityGame store it.
         if (PlayerPrefs.GetInt("start_game") == 1){
         	int qualityIndex = PlayerPrefs.GetInt("QualitySettings");
         	QualitySettings.SetQualityLevel(qualityIndex, true);
@@ -228,12 +228,12 @@ public class MenuScript : MonoBehaviour
     
     /// <summary>
     /// quality is 1-based, coming from the UI, and Unity's level is 0-based. For example, quality 3
-    /// applies level 2 and stores 3.
+    /// applies and stores level 2.
     /// </summary>
     public void SelectQualityGame(int quality)
     {
         QualitySettings.SetQualityLevel(quality - 1, true);
-        PlayerPrefs.SetInt("QualitySettings", quality);
+        PlayerPrefs.SetInt("QualitySettings", quality - 1);
     }
 
 	/// <summary>
