@@ -4,7 +4,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts from a first launch: nothing saved, normal time, the given scene loaded as the
-// program loads it and one frame run.
+// program loads it and two frames run, so that what its scripts spawn has started too.
 public abstract class SceneTest
 {
     protected SceneTest(int buildIndex)
@@ -18,7 +18,7 @@ public abstract class SceneTest
     protected static void Load(int buildIndex)
     {
         Engine.Load(buildIndex);
-        Engine.Frame();
+        Engine.Frames(2);
     }
 
     protected static T Find<T>() => Scenes.Find<T>();

@@ -5,7 +5,7 @@ public class RCC_Settings
     public static readonly RCC_Settings Instance = new RCC_Settings();
 
     public enum ControllerType { Keyboard, Mobile }
-    public enum UIType { UI, NGUI, None }
+    public enum UIType { UI }
 
     public ControllerType controllerType;
     public UIType uiType;
