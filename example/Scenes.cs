@@ -125,10 +125,10 @@ public static class Scenes
         return gameObject.AddComponent<T>();
     }
 
-    // A UI object of the scene. Its tag keeps it out of MenuScript's clean-up of cars.
+    // A UI object of the scene.
     static GameObject Slot(string name, bool active = true)
     {
-        GameObject slot = new GameObject(name) { tag = "UI" };
+        GameObject slot = new GameObject(name);
         slot.SetActive(active);
         return slot;
     }

@@ -28,9 +28,9 @@ public class Finish : MonoBehaviour
     {
         if (other.tag == "Player" || other.tag == "Untagged" || other.tag == "Player_Car" )
         {
-			// Crossing this trigger ends the race only once man.complete is true; earlier
-			// crossings do nothing.
-			if(man.complete)
+			// Crossing this trigger ends the race only once man.complete is true, and only the first
+			// time; earlier crossings, and further colliders or crossings after it, do nothing.
+			if(man.complete && !finish)
 			{
 				finish = true;
 				man.playerObj.GetComponent<RCC_CarControllerV3>().canControl = false;

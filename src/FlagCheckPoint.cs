@@ -21,11 +21,14 @@ public class FlagCheckPoint : MonoBehaviour
 		if (other.tag == "Player" || other.tag == "Untagged" || other.tag == "Player_Car")
 		{
 			check = true;
-			point_chekpoint = 1;
-			// Each entry adds one to the stored total, which starts from 0 when the key is
-			// missing.
-			PlayerPrefs.SetInt("point_checkpoint", PlayerPrefs.GetInt("point_checkpoint",0)+point_chekpoint);
-			StartCoroutine(Exit_trig());
+			// Only the first entry adds one to the stored total, which starts from 0 when the key
+			// is missing, so a car with several colliders counts once.
+			if (point_chekpoint == 0)
+			{
+				point_chekpoint = 1;
+				PlayerPrefs.SetInt("point_checkpoint", PlayerPrefs.GetInt("point_checkpoint",0)+point_chekpoint);
+				StartCoroutine(Exit_trig());
+			}
 
 
 		}
@@ -38,7 +41,6 @@ public class FlagCheckPoint : MonoBehaviour
 	IEnumerator Exit_trig()
 	{
 		yield return new WaitForSeconds(1f);
-		// Entries during this one-second delay each add one again.
 		Destroy(this.gameObject);
 	}
 }

@@ -261,14 +261,13 @@ public class MenuScript : MonoBehaviour
         }
         
         // FindGameObjectWithTag returns a single object, so the loop repeats once per car to clear
-        // leftover instances carrying these tags. Note that this also destroys unrelated scene
-        // objects tagged "Untagged".
+        // leftover instances carrying these tags, along with the car on show.
         CarCount = 0;
         while (CarCount <= Cars.Count - 1)
 	    {
             Destroy(GameObject.FindGameObjectWithTag("Player_Car"));
             Destroy(GameObject.FindGameObjectWithTag("Player"));
-            Destroy(GameObject.FindGameObjectWithTag("Untagged"));
+            Destroy(playerObj);
             CarCount++;
 	    }
 
@@ -297,7 +296,7 @@ public class MenuScript : MonoBehaviour
 	    {
             Destroy(GameObject.FindGameObjectWithTag("Player_Car"));
             Destroy(GameObject.FindGameObjectWithTag("Player"));
-            Destroy(GameObject.FindGameObjectWithTag("Untagged"));
+            Destroy(playerObj);
             CarCount++;
 	    }
 

@@ -54,9 +54,8 @@ public class Money : MonoBehaviour
 
     public void ClearMoney()
     {
-		// This wipes every PlayerPrefs key, including cars, tracks, audio and quality, not only
-		// money.
-		PlayerPrefs.DeleteAll();
+		// Puts the balance back to the starting 6000; cars, tracks and settings are kept.
+		PlayerPrefs.SetInt("TotalMoney", 6000);
         UpdateMoney();
     }
 }

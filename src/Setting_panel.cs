@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Switches between arrow buttons and the steering wheel, and saves the choice under "Control" as
-/// "arrows" or "steer".
+/// "button" or "steering".
 /// </summary>
 public class Setting_panel : MonoBehaviour
 {
@@ -26,12 +26,12 @@ public class Setting_panel : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores the toggle visuals from the saved mode. Any other value, including none or
-    /// SettingsControls' values, leaves the scene's defaults.
+    /// Restores the toggle visuals from the saved mode, which SettingsControls saves under the same
+    /// names. Any other value, such as none or "accelerometer", leaves the scene's defaults.
     /// </summary>
     void Awake()
     {
-        if (PlayerPrefs.GetString("Control") == "arrows")
+        if (PlayerPrefs.GetString("Control") == "button")
         {
             arrow_off.SetActive(false);
             arrow_on.SetActive(true);
@@ -39,7 +39,7 @@ public class Setting_panel : MonoBehaviour
             steer_on.SetActive(false);
             steer_off.SetActive(true);
         }
-        if (PlayerPrefs.GetString("Control") == "steer")
+        if (PlayerPrefs.GetString("Control") == "steering")
         {
             arrow_off.SetActive(true);
             arrow_on.SetActive(false);
@@ -76,7 +76,7 @@ public class Setting_panel : MonoBehaviour
             steering.SetActive(false);
 
 
-            PlayerPrefs.SetString("Control", "arrows");
+            PlayerPrefs.SetString("Control", "button");
             
 
 
@@ -103,7 +103,7 @@ public class Setting_panel : MonoBehaviour
 
             steering.SetActive(true);
 
-            PlayerPrefs.SetString("Control", "steer");
+            PlayerPrefs.SetString("Control", "steering");
         }
         else
         {

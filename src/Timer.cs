@@ -37,8 +37,8 @@ public class Timer : MonoBehaviour
         else
         {
             seconds -= Time.deltaTime;
-            // No zero padding, e.g. 2 minutes 7.6 seconds shows "2:7".
-            _text.text = minutes + ":" + Mathf.FloorToInt(seconds);
+            // Seconds are zero-padded, e.g. 2 minutes 7.6 seconds shows "2:07".
+            _text.text = minutes + ":" + Mathf.FloorToInt(seconds).ToString("00");
         }
 
     }

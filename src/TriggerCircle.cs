@@ -17,17 +17,20 @@ public class TriggerCircle : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Each qualifying entry adds 1 to the saved "pointcircle" total. Re-entering before
-    /// destruction adds again.
+    /// The first qualifying entry adds 1 to the saved "pointcircle" total, so a car with several
+    /// colliders counts once.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player" || other.tag == "Untagged" || other.tag == "Player_Car")
         {
             check = true;
-            point_circle = 1;
+            if (point_circle == 0)
+            {
+                point_circle = 1;
 
-            PlayerPrefs.SetInt("pointcircle", PlayerPrefs.GetInt("pointcircle", 0) + point_circle);
+                PlayerPrefs.SetInt("pointcircle", PlayerPrefs.GetInt("pointcircle", 0) + point_circle);
+            }
 
         }
         else

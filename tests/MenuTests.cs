@@ -58,8 +58,8 @@ public class MenuTests : SceneTest
         money.AddMoney(250);
         Assert.Equal("6250 $", money.money_text.text);
         money.ClearMoney();
-        Assert.Equal("0 $", money.money_text.text);
-        Assert.False(PlayerPrefs.HasKey("start_game"));
+        Assert.Equal("6000 $", money.money_text.text);
+        Assert.True(PlayerPrefs.HasKey("start_game"));
     }
 
     [Fact]
@@ -75,6 +75,7 @@ public class MenuTests : SceneTest
         menu.PrevCar();
         Engine.Frame();
         Assert.Equal(new[] { "Car 6(Clone)" }, ShowroomCars());
+        Assert.Single(Object.FindObjectsOfType(typeof(MenuScript)));
         Assert.Equal(6, PlayerPrefs.GetInt("SetCar"));
         Assert.Equal("40000 $", menu.price_car_text.text);
         Assert.Equal(700f, menu.VehiclePower.value);

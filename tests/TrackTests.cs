@@ -29,6 +29,7 @@ public class TrackTests : SceneTest
         PassBlocks();
         car.GetComponent<ScoreDrift>().total_points = 250.7f;
         Enter<Finish>();
+        Enter<Finish>(other: car.GetComponent<HitWheels>().FR);
         Assert.False(car.GetComponent<RCC_CarControllerV3>().canControl);
         Assert.False(car.GetComponent<ScoreDrift>().enabled);
         Engine.Frames(45);
@@ -120,7 +121,7 @@ public class TrackTests : SceneTest
         panel.Steer_btn();
         Assert.True(panel.steering.activeSelf);
         Assert.False(panel.left.activeSelf);
-        Assert.Equal("steer", PlayerPrefs.GetString("Control"));
+        Assert.Equal("steering", PlayerPrefs.GetString("Control"));
         Load(1);
         Assert.True(Find<Setting_panel>().steer_on.activeSelf);
         Assert.False(Find<Setting_panel>().arrow_on.activeSelf);
@@ -136,8 +137,10 @@ public class TrackTests : SceneTest
         Assert.False(PlayerPrefs.HasKey("pointcircle"));
         TriggerCircle circle = Find<TriggerCircle>();
         Enter<TriggerCircle>();
+        Enter<TriggerCircle>(other: car.GetComponent<HitWheels>().FR);
         Enter<TriggerCircle>("OnTriggerExit");
         Enter<FlagCheckPoint>();
+        Enter<FlagCheckPoint>(other: car.GetComponent<HitWheels>().FR);
         Enter<FlagPoint>("OnTriggerExit");
         Assert.Equal((1, 1), (PlayerPrefs.GetInt("pointcircle"), PlayerPrefs.GetInt("point_checkpoint")));
         Time.timeScale = 0.5f;
