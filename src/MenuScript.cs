@@ -130,7 +130,7 @@ public class MenuScript : MonoBehaviour
 		CarIndex = 0;
 
     	// Cars must be non-empty, and point must be assigned, before this runs.
-    	playerObj = (GameObject)Instantiate(Cars[CarIndex], point.transform.position, point.transform.rotation);
+    	playerObj = Instantiate(Cars[CarIndex], point.transform.position, point.transform.rotation);
     	
     	// The spawned car is only a showroom model, so drift scoring is switched off while the
     	// controller stays enabled.
@@ -271,7 +271,7 @@ public class MenuScript : MonoBehaviour
             CarCount++;
 	    }
 
-    	playerObj = (GameObject)Instantiate(Cars[CarIndex], point.transform.position, point.transform.rotation);
+    	playerObj = Instantiate(Cars[CarIndex], point.transform.position, point.transform.rotation);
     	
     	playerObj.GetComponent<ScoreDrift>().enabled = false;
         playerObj.GetComponent<RCC_CarControllerV3>().enabled = true;
@@ -300,7 +300,7 @@ public class MenuScript : MonoBehaviour
             CarCount++;
 	    }
 
-    	playerObj = (GameObject)Instantiate(Cars[CarIndex], point.transform.position, point.transform.rotation);
+    	playerObj = Instantiate(Cars[CarIndex], point.transform.position, point.transform.rotation);
     	
     	playerObj.GetComponent<ScoreDrift>().enabled = false;
         playerObj.GetComponent<RCC_CarControllerV3>().enabled = true;

@@ -13,7 +13,7 @@ public class Spawner : MonoBehaviour {
     void Start () {
         // A saved "CarID" takes priority. MenuScript.CarIndex is used only when no key exists.
         id_car = PlayerPrefs.GetInt("CarID",MenuScript.CarIndex);
-        SpawnOjects(id_car);
+        SpawnObjects(id_car);
         
 	}
 	
@@ -22,11 +22,11 @@ public class Spawner : MonoBehaviour {
 	        
 	}
 
-    void SpawnOjects(int id)
+    void SpawnObjects(int id)
     {
             // id indexes both prefab arrays, so each needs at least id+1 entries. The spawn uses
             // zero rotation.
-            spawnClonePrefabs[id] = Instantiate(spawnPrefabs[id], spawnLocations[id_location].transform.position, Quaternion.Euler(0, 0, 0)) as GameObject;
+            spawnClonePrefabs[id] = Instantiate(spawnPrefabs[id], spawnLocations[id_location].transform.position, Quaternion.identity);
 
     }
 }

@@ -23,7 +23,7 @@ public class Timer : MonoBehaviour
         if (seconds <= 0)
         {
             seconds = 59;
-            if ((minutes) >= 1)
+            if (minutes >= 1)
             {
                 minutes--;
             }

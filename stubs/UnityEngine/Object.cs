@@ -27,9 +27,9 @@ namespace UnityEngine
         }
 
         // Copies a prefab into the scene; fields that point at the prefab's own parts point at the copy's.
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = (GameObject)original;
+            GameObject source = original as GameObject;
             GameObject copy = (GameObject)source.MemberwiseClone();
             copy.name = source.name + "(Clone)";
             copy.components = new List<Component>();
@@ -64,7 +64,7 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             Engine.Add(copy);
             copy.Wake();
-            return copy;
+            return copy as T;
         }
 
         public static Object[] FindObjectsOfType(Type type)
