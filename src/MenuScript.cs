@@ -513,7 +513,7 @@ public class MenuScript : MonoBehaviour
 		panel_mode.SetActive(false);
 		top_panel.SetActive(false);
 		bottom_panel.SetActive(false);
-		// The offset of 1 skips build index 0, which is presumably this menu scene.
+		// The offset of 1 skips build index 0, this menu scene.
 		StartCoroutine(LoadAsync(TrackIndex + 1));
 	}
 

@@ -12,7 +12,7 @@ public class Money : MonoBehaviour
     public Text gold_text;
     
     /// <summary>
-    /// These fields are not read in the code shown.
+    /// These fields are not read.
     /// </summary>
     private int vol = 10000;
     private int gold_add = 50;
