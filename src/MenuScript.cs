@@ -261,15 +261,15 @@ public class MenuScript : MonoBehaviour
         }
         
         // FindGameObjectWithTag returns a single object, so the loop repeats once per car to clear
-        // leftover instances carrying these tags, along with the car on show.
+        // leftover instances carrying these tags; the car on show goes after it.
         CarCount = 0;
         while (CarCount <= Cars.Count - 1)
 	    {
             Destroy(GameObject.FindGameObjectWithTag("Player_Car"));
             Destroy(GameObject.FindGameObjectWithTag("Player"));
-            Destroy(playerObj);
             CarCount++;
 	    }
+        Destroy(playerObj);
 
     	playerObj = Instantiate(Cars[CarIndex], point.transform.position, point.transform.rotation);
     	
@@ -296,9 +296,9 @@ public class MenuScript : MonoBehaviour
 	    {
             Destroy(GameObject.FindGameObjectWithTag("Player_Car"));
             Destroy(GameObject.FindGameObjectWithTag("Player"));
-            Destroy(playerObj);
             CarCount++;
 	    }
+        Destroy(playerObj);
 
     	playerObj = Instantiate(Cars[CarIndex], point.transform.position, point.transform.rotation);
     	
